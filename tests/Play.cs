@@ -25,7 +25,7 @@ public class Play
     public static Play Level(params (string key, int value)[] saved)
     {
         var play = new Play(1280, 720, saved);
-        play.Do("gui 640 370", "wait 0.1");
+        play.Do("gui 640 370", "wait 1");
         return play;
     }
 
@@ -45,4 +45,30 @@ public class Play
     public static T Get<T>(string name) where T : class => GameObject.Find(name)?.GetComponent<T>();
     public static int Count(string name) => Engine.Objects.Count(o => o.name == name);
     public static pinfo Info => Get<pinfo>("posplayer");
+}
+
+public static class Field
+{
+    public static spawn Spawner => Play.Get<spawn>("spawn");
+
+    // Puts a copy of a scene prefab at a world point, as a spawner does.
+    public static GameObject Put(GameObject prefab, float x, float y) =>
+        UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0), Quaternion.identity);
+
+    // Takes the wave's aliens off the field.
+    public static void Empty(Play play)
+    {
+        foreach (var o in Engine.Objects.Where(o => o.name == "alien(Clone)").ToList()) UnityEngine.Object.Destroy(o);
+        play.Do("wait 0.02");
+    }
+
+    // Shoots whatever of these is on the field, for the given seconds.
+    public static void Clear(Play play, float seconds, params string[] names)
+    {
+        for (float t = 0; t < seconds; t += 0.5f)
+        {
+            var target = System.Array.Find(names, n => GameObject.Find(n) != null);
+            play.Do(target != null ? $"hold {target} 0.5" : "wait 0.5");
+        }
+    }
 }
