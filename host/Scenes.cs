@@ -257,7 +257,7 @@ public static class Scenes
         if (!second)
         {
             var boss = Enemy<bossAlien>("alienBoss", 2, "boss", bala, missel.gameObject, shotSound, deathSound);
-            var ball = Body(Script<ballattack>("ball", 0, 0).gameObject, 0.5f, "bossball");
+            var ball = Body(Script<ballattack>("ball", 0, 0).gameObject, 1, "bossball");
             Inspector(ball.GetComponent<ballattack>(), "bala", bala, "missel", missel.gameObject);
             boss.ball = Prefab(ball);
             boss.explosao = explosao;

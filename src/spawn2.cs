@@ -842,7 +842,6 @@ public class spawn2 : MonoBehaviour {
         }
         else if (nivel == 26 && !nextlevel)
         {
-            tempo = 0;
             if (tempo > 10 && GameObject.Find("nave(Clone)") == null && GameObject.Find("alien(Clone)") == null && GameObject.Find("alienFly(Clone)") == null && GameObject.Find("ap(Clone)") == null)
             {
                 // This resets the wave progress to 0 and stores the "level" value before the menu

@@ -62,6 +62,17 @@ public static class Field
         play.Do("wait 0.02");
     }
 
+    // Plays on until the condition holds, shooting these if any are on the field.
+    public static void Until(Play play, System.Func<bool> done, float seconds, params string[] targets)
+    {
+        for (float t = 0; !done(); t += 0.1f)
+        {
+            Assert.True(t < seconds, "still waiting after " + seconds + " s");
+            var target = System.Array.Find(targets, n => GameObject.Find(n) != null);
+            play.Do(target != null ? $"hold {target} 0.1" : "wait 0.1");
+        }
+    }
+
     // Shoots whatever of these is on the field, for the given seconds.
     public static void Clear(Play play, float seconds, params string[] names)
     {
