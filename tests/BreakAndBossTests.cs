@@ -82,6 +82,7 @@ public class BreakAndBossTests
         var boss = Play.Get<bossAlien>("alienBoss(Clone)");
         var ball = Play.Get<ballattack>("ball(Clone)");
         Field.Until(play, () => ball.life <= 0, 3, "ball(Clone)");
+        play.Do("wait 0.02");
         Assert.Equal("playerball", ball.tag);
         Field.Until(play, () => ball == null, 5);
         Assert.InRange(10000 - boss.life, 2000, 3999 + 19 * 10);
