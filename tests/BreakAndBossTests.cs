@@ -83,7 +83,7 @@ public class BreakAndBossTests
         var ball = Play.Get<ballattack>("ball(Clone)");
         Field.Until(play, () => ball.life <= 0, 3, "ball(Clone)");
         play.Do("wait 0.02");
-        Assert.Equal("playerball", ball.tag);
+        Assert.Equal("playerball", ball.gameObject.tag);
         Field.Until(play, () => ball == null, 5);
         Assert.InRange(10000 - boss.life, 2000, 3999 + 19 * 10);
     }

@@ -20,7 +20,7 @@ namespace UnityEngine
         public static TextWriter Log = Console.Error;
 
         // What the last repaint drew: labels (Text set) and textures (Texture set).
-        public struct Drawn { public string Text; public Texture Texture; public Rect Rect; public int FontSize; public Color Color; }
+        public struct Drawn { public string Text; public Texture Texture; public Rect Rect; public int FontSize; }
         public static readonly List<Drawn> Drawing = new List<Drawn>();
 
         static readonly List<GameObject> scene = new List<GameObject>();

@@ -118,10 +118,10 @@ namespace UnityEngine
         public static int depth;
 
         public static void DrawTexture(Rect position, Texture image) =>
-            Engine.Draw(new Engine.Drawn { Texture = image, Rect = position, Color = color });
+            Engine.Draw(new Engine.Drawn { Texture = image, Rect = position });
 
         public static void Label(Rect position, string text, GUIStyle style) =>
-            Engine.Draw(new Engine.Drawn { Text = text, Rect = position, FontSize = style.fontSize, Color = color });
+            Engine.Draw(new Engine.Drawn { Text = text, Rect = position, FontSize = style.fontSize });
     }
 
     // Art is blank: an asset is its name.
