@@ -3,6 +3,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using AppodealAds.Unity.Api;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -71,7 +72,7 @@ public class Session
     // Stands in for the renderer: what the last repaint drew, the UI and the sprites.
     void Show()
     {
-        output.WriteLine("scene " + Engine.SceneName);
+        output.WriteLine("scene " + Engine.SceneName + (Appodeal.BannerShown ? " (banner shown)" : ""));
         foreach (var d in Engine.Drawing)
             output.WriteLine(d.Text != null ? $"label \"{d.Text}\" at {d.Rect} size {d.FontSize}" : $"texture {d.Texture?.name} at {d.Rect}");
         foreach (var o in Engine.Objects.Where(o => Visible(o.transform)))

@@ -111,10 +111,10 @@ public class BreakAndBossTests
         Field.Until(play, () => GameObject.Find("nave(Clone)") != null, 1);
         var ship = Play.Get<bossNave>("nave(Clone)");
         Field.Until(play, () => ship.tempoatk >= 4.5f, 20);
-        Assert.InRange(GameObject.Find("player") == null ? ship.transform.position.x + 6 : 0, 9.9f, 10.2f);
+        Assert.InRange(ship.transform.position.x - GameObject.FindWithTag("Player").transform.position.x, 9.9f, 10.2f);
         Assert.True(ship.luz.transform.localScale.x > 1);
         Field.Until(play, () => ship.tempoatk >= 7.1f, 3);
-        Assert.Equal(1, Play.Count("alien(Clone)") + Play.Count("ap(Clone)") + Play.Count("alienFly(Clone)") - 2);
+        Assert.Equal(new[] { 1, 1, 1 }, new[] { Play.Count("alien(Clone)"), Play.Count("ap(Clone)"), Play.Count("alienFly(Clone)") });
         Assert.Equal(0, Play.Get<spawn2>("spawn2").AlienPerTime);
         Field.Until(play, () => ship.tempoatk < 1, 6);
         Field.Until(play, () => ship.tempoatk >= 7.1f, 8);
