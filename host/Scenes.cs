@@ -162,14 +162,14 @@ public static class Scenes
         var wave = Label("wave", 640, 680, canvas, "");
         var font = new Font("font");
 
-        var shotSound = Prefab(Script<autodestroy>("shotSound", 0, 0).gameObject);
-        var deathSound = Prefab(Script<autodestroy>("deathSound", 0, 0).gameObject);
+        var shotSound = Prefab(Obj("shotSound", 0, 0).AddComponent<autodestroy>().gameObject);
+        var deathSound = Prefab(Obj("deathSound", 0, 0).AddComponent<autodestroy>().gameObject);
         var explosao = Prefab(Obj("explosao", 0, 0));
         Inspector(explosao.AddComponent<explosion>(),
             "explo", Prefab(Script<particleExpo>("explo", 0, 0).gameObject),
             "fumaca", Prefab(Script<fumaca2>("fumaca", 0, 0).gameObject),
             "fumaca2", Prefab(Script<particleExpo>("particleLaranja", 0, 0).gameObject),
-            "explosionAudio", Prefab(Script<autodestroy>("explosionAudio", 0, 0).gameObject));
+            "explosionAudio", Prefab(Obj("explosionAudio", 0, 0).AddComponent<autodestroy>().gameObject));
         var fireobj = Prefab(Script<fireobj>("fireobj", 0, 0).gameObject);
         var bala = Prefab(Body(Script<balaShotgun>("bala", 0, 0).gameObject, 0.2f, "bala"));
         var missel = Script<missel>("missel", 0, 0);
