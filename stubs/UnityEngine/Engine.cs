@@ -39,17 +39,12 @@ namespace UnityEngine
 
         internal static void Register(GameObject o) => scene.Add(o);
 
-        internal static GameObject Find(Func<GameObject, bool> match)
-        {
-            foreach (var o in scene)
-                if (!o.destroyed && o.activeInHierarchy && match(o)) return o;
-            return null;
-        }
+        internal static GameObject Find(Func<GameObject, bool> match) => Objects.FirstOrDefault(match);
 
         // Takes the object and its children out of the scene: never found, started or updated.
         public static GameObject Prefab(GameObject o)
         {
-            foreach (var t in Tree(o.transform)) { t.gameObject.prefab = true; scene.Remove(t.gameObject); }
+            foreach (var t in Tree(o.transform)) scene.Remove(t.gameObject);
             return o;
         }
 
