@@ -167,6 +167,7 @@ public class bossAlien : MonoBehaviour {
 				// The int overload excludes the max, so the reward is 4500 to 7999 gold.
 				int gold = Random.Range(4500, 8000);
 				GameObject.FindWithTag("posplayer").GetComponent<pinfo>().gold += gold;
+				PlayerPrefs.SetInt("gold", GameObject.FindWithTag("posplayer").GetComponent<pinfo>().gold);
 				Destroy(gameObject);
 				// The bars were moved under the Canvas, outside this object, so they must be
 				// destroyed separately.

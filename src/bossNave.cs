@@ -228,6 +228,7 @@ public class bossNave : MonoBehaviour
                 // gold.
                 int reward = Random.Range(5500, 10000);
                 GameObject.FindWithTag("posplayer").GetComponent<pinfo>().gold += reward;
+                PlayerPrefs.SetInt("gold", GameObject.FindWithTag("posplayer").GetComponent<pinfo>().gold);
                 // Destroy takes effect at the end of the frame. The bars are destroyed separately
                 // because Start moved them under the Canvas, outside this object's hierarchy.
                 Destroy(gameObject);

@@ -100,6 +100,7 @@ public class BreakAndBossTests
         play.Do("wait 2.2");
         Assert.True(boss == null);
         Assert.InRange(Play.Info.gold, 4500, 7999);
+        Assert.Equal(Play.Info.gold, PlayerPrefs.GetInt("gold"));
     }
 
     static Play Level1Boss() => Play.Level(("level", 1), ("waves", 25));
@@ -151,6 +152,7 @@ public class BreakAndBossTests
         play.Do("wait 0.4");
         Assert.True(ship == null);
         Assert.InRange(Play.Info.gold, 5500, 9999);
+        Assert.Equal(Play.Info.gold, PlayerPrefs.GetInt("gold"));
     }
 
     // Wave 25 ends with its boss: the break, then wave 26 saves the level and goes to the menu.
