@@ -57,9 +57,7 @@ public class bossAlien : MonoBehaviour {
 		}else{
 			transform.Translate(new Vector2(0 , 0 ));
 		}
-		// && binds tighter than ||, so the life check only guards the y equality; a dead boss
-		// standing within range keeps running this block.
-		if(mypos.x <= posplayer.x + 10.2f || mypos.y == posplayer.y && life > 0){
+		if((mypos.x <= posplayer.x + 10.2f || mypos.y == posplayer.y) && life > 0){
 			tempoatk += 1 * Time.deltaTime;
 			anim.SetBool("run", false);
 			anim.SetBool("pisada", false);
@@ -106,7 +104,7 @@ public class bossAlien : MonoBehaviour {
 		}
 		Vector3 ms = transform.position;
 		// Lower on screen draws in front: the order drops from 6 below y 4.6 down to 0 at 6.5 and
-		// above. Between 6 and 6.25 no branch matches, so the previous order is kept.
+		// above.
 		if(ms.y < 4.6f){
 			gameObject.GetComponent<SpriteRenderer>().sortingOrder = 6;
 		}else{
@@ -139,7 +137,7 @@ public class bossAlien : MonoBehaviour {
 				}
 			}
 			Vector3 mso8 = transform.position;
-			if(mso8.y >= 6.25f){
+			if(mso8.y >= 6f){
 				Vector3 mso9 = transform.position;
 				if(mso9.y < 6.5f){
 				gameObject.GetComponent<SpriteRenderer>().sortingOrder = 1;
@@ -171,8 +169,8 @@ public class bossAlien : MonoBehaviour {
 				Destroy(gameObject);
 				// The bars were moved under the Canvas, outside this object, so they must be
 				// destroyed separately.
-				Destroy(hp);
-				Destroy(hpbar);
+				Destroy(hp.gameObject);
+				Destroy(hpbar.gameObject);
 			}
 		}
 	}

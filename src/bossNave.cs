@@ -101,7 +101,7 @@ public class bossNave : MonoBehaviour
             transform.Translate(new Vector2(0, 0));
         }
 
-        if (mypos.x <= posplayer.x+10.2f || (mypos.y == posplayer.y) && life > 0)
+        if ((mypos.x <= posplayer.x+10.2f || mypos.y == posplayer.y) && life > 0)
         {
             // Attack clock in seconds. In mode 1 it loops every 12 seconds.
             tempoatk +=1f * Time.deltaTime;
@@ -191,7 +191,7 @@ public class bossNave : MonoBehaviour
                         }
                         else
                         {
-                            if (transform.position.y >= 6.25f && transform.position.y < 6.5f)
+                            if (transform.position.y >= 6f && transform.position.y < 6.5f)
                             {
                                 gameObject.GetComponent<SpriteRenderer>().sortingOrder = 1;
                             }
@@ -233,8 +233,8 @@ public class bossNave : MonoBehaviour
                 // because Start moved them under the Canvas, outside this object's hierarchy.
                 Destroy(gameObject);
 
-                Destroy(hp);
-                Destroy(hpbar);
+                Destroy(hp.gameObject);
+                Destroy(hpbar.gameObject);
             }
         }
     }
@@ -390,12 +390,12 @@ public class bossNave : MonoBehaviour
         {
             player = GameObject.FindWithTag("Player");
 
-            // Normal bullets roll plain player damage outside the 6 to 7 second window. From 6.2
-            // to 6.8 seconds they roll a range raised by 20 at the minimum and 90 at the maximum.
+            // Normal bullets roll plain player damage outside the 6 to 7 second window. Inside it
+            // they roll a range raised by 20 at the minimum and 90 at the maximum.
             if (tempoatk < 6 || tempoatk > 7)
             {
                 damage = Random.Range(player.GetComponent<player>().minAttack, player.GetComponent<player>().maxAttack);
-            }else if(tempoatk >= 6.2f && tempoatk <= 6.8f)
+            }else if(tempoatk >= 6 && tempoatk <= 7)
             {
                 damage = Random.Range(player.GetComponent<player>().minAttack+20, player.GetComponent<player>().maxAttack+90);
             }

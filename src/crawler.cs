@@ -160,8 +160,8 @@ public class crawler : MonoBehaviour {
 			// The bars live under the canvas, not under this object, so they must be destroyed
 			// separately or they would stay on screen.
 			Destroy (gameObject);
-			Destroy (hp);
-			Destroy (hpbar);
+			Destroy (hp.gameObject);
+			Destroy (hpbar.gameObject);
 		}
 
 

@@ -123,8 +123,8 @@ public class enemy : MonoBehaviour {
             Destroy(gameObject);
             // The bars were moved under the Canvas in Start, so destroying the enemy does not take
             // them with it; they have to be destroyed one by one.
-            Destroy(hp);
-            Destroy(hpbar);
+            Destroy(hp.gameObject);
+            Destroy(hpbar.gameObject);
         }
     }
     void OnMouseOver(){

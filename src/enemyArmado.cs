@@ -162,8 +162,8 @@ public class enemyArmado : MonoBehaviour
             Destroy(this.gameObject);
             // The bars were moved under the Canvas in Start, so destroying the enemy does not
             // remove them.
-            Destroy(hp);
-            Destroy(hpbar);
+            Destroy(hp.gameObject);
+            Destroy(hpbar.gameObject);
         }
 
 

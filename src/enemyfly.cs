@@ -158,8 +158,8 @@ public class enemyfly : MonoBehaviour {
 			// Destroy takes effect at the end of the frame, so the bar destroys below still run.
 			Destroy (this.gameObject);
 
-			Destroy (hp);
-			Destroy (hpbar);
+			Destroy (hp.gameObject);
+			Destroy (hpbar.gameObject);
 		}
 
 	}

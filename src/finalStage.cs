@@ -118,7 +118,7 @@ public class finalStage : MonoBehaviour, IRewardedVideoAdListener {
 			GUI.depth = 3;
 			GUI.color = new Color (0.85f, 0.7f, 0.7f, 1f);
 
-			// Width bands are 1100 and up, 900–1099, 700–899 and 280–599. Other widths set
+			// Width bands are 1100 and up, 900–1099, 700–899 and 280–699. Other widths set
 			// nothing, and fields keep earlier values or 0. tw, th, tlx, tly, ltw and lth are set
 			// only in some bands and persist.
 			if (Screen.width >= 1100) {
@@ -210,7 +210,7 @@ public class finalStage : MonoBehaviour, IRewardedVideoAdListener {
 
 
 
-			}else if (Screen.width < 600 && Screen.width >= 280) {
+			}else if (Screen.width < 700 && Screen.width >= 280) {
 
 				style.fontSize = 30;
 

@@ -142,9 +142,9 @@ public class menu : MonoBehaviour
 		
 		
 		
-		else if(UnityEngine.Screen.width >= 900 && UnityEngine.Screen.width <= 1050)
+		else if(UnityEngine.Screen.width >= 900 && UnityEngine.Screen.width < 1100)
 		{
-			// Medium layout with smaller buttons (270x70). Its first button loads level0 directly.
+			// Medium layout with smaller buttons (270x70).
 			GUIStyle styleM = new GUIStyle();
 			styleM.fontSize = 80;
 			styleM.normal.textColor = Color.white;
@@ -161,7 +161,7 @@ public class menu : MonoBehaviour
 				GUI.color = new Color(0.5f,0.5f,0.5f,1f);
 				if (Event.current.type == EventType.MouseUp)
 				{	
-					Application.LoadLevel("level0");
+					Application.LoadLevel("level" + PlayerPrefs.GetInt("level"));
 				}
 			}
 			GUI.DrawTexture(boxbg, button);
@@ -242,7 +242,7 @@ public class menu : MonoBehaviour
 				GUI.color = new Color(0.5f,0.5f,0.5f,1f);
 				if (Event.current.type == EventType.MouseUp)
 				{	
-					Application.LoadLevel("level0");
+					Application.LoadLevel("level" + PlayerPrefs.GetInt("level"));
 				}
 			}
 			GUI.DrawTexture(boxbg, button);
@@ -307,7 +307,7 @@ public class menu : MonoBehaviour
 		
 		
 		
-		else if(Screen.width < 600 && Screen.width >= 280)
+		else if(Screen.width < 700 && Screen.width >= 280)
 		{
 			// Smallest layout with 20 px font and 100x30 buttons.
 			GUIStyle styleM = new GUIStyle();
@@ -326,7 +326,7 @@ public class menu : MonoBehaviour
 				GUI.color = new Color(0.5f,0.5f,0.5f,1f);
 				if (Event.current.type == EventType.MouseUp)
 				{	
-					Application.LoadLevel("level0");
+					Application.LoadLevel("level" + PlayerPrefs.GetInt("level"));
 				}
 			}
 			GUI.DrawTexture(boxbg, button);

@@ -192,7 +192,7 @@ public class pinfo : MonoBehaviour
 			goldtxt.GetComponent<Text> ().fontSize = 44;
 			wave.GetComponent<Text> ().fontSize = 40;
 		}
-		else if(UnityEngine.Screen.width >= 900 && UnityEngine.Screen.width <= 1050)
+		else if(UnityEngine.Screen.width >= 900 && UnityEngine.Screen.width < 1100)
 		{
 			claytxt.GetComponent<Text> ().fontSize = 32;
 			goldtxt.GetComponent<Text> ().fontSize = 32;
@@ -204,7 +204,7 @@ public class pinfo : MonoBehaviour
 			goldtxt.GetComponent<Text> ().fontSize = 24;
 			wave.GetComponent<Text> ().fontSize = 20;
 		}
-		else if(Screen.width < 600 && Screen.width >= 280)
+		else if(Screen.width < 700 && Screen.width >= 280)
 		{
 			claytxt.GetComponent<Text> ().fontSize = 15;
 			goldtxt.GetComponent<Text> ().fontSize = 15;

@@ -91,7 +91,6 @@ public class player : MonoBehaviour {
         GUIStyle myLabelStyle = new GUIStyle();
         myLabelStyle.normal.textColor = Color.white;
 		
-		// Widths 1051-1099 and 600-699 match no branch, so no ammo bar is drawn there.
 		if(Screen.width >= 1100)
 		{
 			// At 30 or more rounds the bar uses narrower icons so it fits; backgrounds draw first
@@ -112,7 +111,7 @@ public class player : MonoBehaviour {
 				}
 			}
 		}
-		else if(Screen.width >= 900 && Screen.width <= 1050)
+		else if(Screen.width >= 900 && Screen.width < 1100)
 		{
 			if(maxAmmo >= 30){
 				for(int i = 0; i < maxAmmo; i++){
@@ -148,7 +147,7 @@ public class player : MonoBehaviour {
 				}
 			}
 		}
-		else if(Screen.width < 600 && Screen.width >= 280)
+		else if(Screen.width < 700 && Screen.width >= 280)
 		{
 			if(maxAmmo >= 30){
 				for(int i = 0; i < maxAmmo; i++){

@@ -22,7 +22,6 @@ public class resolution : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Widths 1051-1099 and 600-699 match no band and keep their previous sizes.
 		if(Screen.width >= 1100)
 		{
 			totalgoldtxt.GetComponent<Text>().fontSize = 50;
@@ -31,7 +30,7 @@ public class resolution : MonoBehaviour {
 			nometxt.GetComponent<Text>().fontSize = 50;
 			precotxt.GetComponent<Text>().fontSize = 44;
 		}
-		else if(Screen.width >= 900 && Screen.width <= 1050)
+		else if(Screen.width >= 900 && Screen.width < 1100)
 		{
 			totalgoldtxt.GetComponent<Text>().fontSize = 40;
 			buytxt.GetComponent<Text>().fontSize = 34;
@@ -47,7 +46,7 @@ public class resolution : MonoBehaviour {
 			nometxt.GetComponent<Text>().fontSize = 30;
 			precotxt.GetComponent<Text>().fontSize = 28;
 		}
-		else if(Screen.width < 600 && Screen.width >= 280)
+		else if(Screen.width < 700 && Screen.width >= 280)
 		{
 			totalgoldtxt.GetComponent<Text>().fontSize = 20;
 			buytxt.GetComponent<Text>().fontSize = 18;

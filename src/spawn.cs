@@ -715,7 +715,7 @@ public class spawn : MonoBehaviour {
 			// at the same time, so a boss killed within 6 s of spawning is replaced. Once tempo
 			// passes 6 with a boss alive, no more bosses come.
 			if(GameObject.Find("alienBoss(Clone)") == null && tempo <= 6){
-				Instantiate(boss, new Vector3(transform.position.x, Random.Range(4.7f, 5f), transform.rotation.z), transform.rotation);
+				Instantiate(boss, new Vector3(transform.position.x, Random.Range(4.7f, 5f), transform.position.z), transform.rotation);
 				tempo = 0;
 			}
 			// The other counts are only zeroed after 120 s. Until then wave 25 keeps whatever
@@ -763,7 +763,7 @@ public class spawn : MonoBehaviour {
 				for(int i=0; i < AlienPerTime; i++){
 					// x comes from this spawner and y is random inside the band for each type.
 					// Ground aliens use 1.8 to 5, while flyers use the higher band 4.8 to 8.1.
-					Instantiate(aliens, new Vector3(transform.position.x, Random.Range(1.8f, 5f), transform.rotation.z), transform.rotation);
+					Instantiate(aliens, new Vector3(transform.position.x, Random.Range(1.8f, 5f), transform.position.z), transform.rotation);
 				}
 			}
 			AlienSpawn = 0; // faz spawnar nova mente depois do tempo
@@ -774,7 +774,7 @@ public class spawn : MonoBehaviour {
 			// se for true entao ele vai fazer o codigo abaixo
 			if(aliensVoadores != null){ // se o objeto aliensVoadores for diferente de null
 				for(int j=0; j < AVPerTime; j++){
-					Instantiate(aliensVoadores, new Vector3(transform.position.x, Random.Range(4.8f, 8.1f), transform.rotation.z), transform.rotation);
+					Instantiate(aliensVoadores, new Vector3(transform.position.x, Random.Range(4.8f, 8.1f), transform.position.z), transform.rotation);
 				}
 			}
 			AVSpawn = 0; // faz spawnar nova mente depois do tempo
@@ -787,7 +787,7 @@ public class spawn : MonoBehaviour {
 			// se for true entao ele vai fazer o codigo abaixo
 			if(crawlers != null){ // se o objeto crawlers for diferente de null
 				for(int i=0; i < crawlerPerTime; i++){
-					Instantiate(crawlers, new Vector3(transform.position.x, Random.Range(1.8f, 3.8f), transform.rotation.z), transform.rotation);
+					Instantiate(crawlers, new Vector3(transform.position.x, Random.Range(1.8f, 3.8f), transform.position.z), transform.rotation);
 				}
 			}
 			crawlerSpawn = 0; // faz spawnar nova mente depois do tempo
@@ -800,7 +800,7 @@ public class spawn : MonoBehaviour {
 			// se for true entao ele vai fazer o codigo abaixo
 			if(alienPistol != null){ // se o objeto alienPistol for diferente de null
 				for(int i=0; i < alienPistolPerTime; i++){
-					Instantiate(alienPistol, new Vector3(transform.position.x, Random.Range(1.8f, 3.5f), transform.rotation.z), transform.rotation);
+					Instantiate(alienPistol, new Vector3(transform.position.x, Random.Range(1.8f, 3.5f), transform.position.z), transform.rotation);
 				}
 			}
 			alienPistolSpawn = 0; // faz spawnar nova mente depois do tempo

@@ -819,7 +819,7 @@ public class spawn2 : MonoBehaviour {
                 // The boss is placed 4.5 units above the spawner. The walker, flyer and pistol
                 // counts keep their values from the last wave, so those enemies can keep spawning
                 // during the fight.
-                Instantiate(boss, new Vector3(transform.position.x, transform.position.y + 4.5f, transform.rotation.z), transform.rotation);
+                Instantiate(boss, new Vector3(transform.position.x, transform.position.y + 4.5f, transform.position.z), transform.rotation);
                 tempo = 0;
 
             }
@@ -865,7 +865,7 @@ public class spawn2 : MonoBehaviour {
                 {
                     // Walkers appear at the spawner's x with a random height between 1.8 and 5.
                     // Random.Range with float arguments includes both ends.
-                    Instantiate(aliens, new Vector3(transform.position.x,Random.Range(1.8f,5f), transform.rotation.z), transform.rotation);
+                    Instantiate(aliens, new Vector3(transform.position.x,Random.Range(1.8f,5f), transform.position.z), transform.rotation);
                 }
 
             }
@@ -883,7 +883,7 @@ public class spawn2 : MonoBehaviour {
             {
                 for (int i = 0; i < AVPerTime; i++)
                 {
-                    Instantiate(aliensVoadores, new Vector3(transform.position.x, Random.Range(4.8f, 8.1f), transform.rotation.z), transform.rotation);
+                    Instantiate(aliensVoadores, new Vector3(transform.position.x, Random.Range(4.8f, 8.1f), transform.position.z), transform.rotation);
                 }
             }
             AVSpawn = 0f;
@@ -899,7 +899,7 @@ public class spawn2 : MonoBehaviour {
                 for (int i = 0; i < crawlerPerTime; i++)
                 {
                     // Crawlers use a low band, 1.8 to 3.8.
-                    Instantiate(crawlers, new Vector3(transform.position.x, Random.Range(1.8f, 3.8f), transform.rotation.z), transform.rotation);
+                    Instantiate(crawlers, new Vector3(transform.position.x, Random.Range(1.8f, 3.8f), transform.position.z), transform.rotation);
                 }
             }
             crawlerSpawn = 0f;
@@ -916,7 +916,7 @@ public class spawn2 : MonoBehaviour {
                 for (int i = 0; i < alienPistolPerTime; i++)
                 {
                     // Armed aliens spawn between 1.8 and 3.5, near the walkers' lower range.
-                    Instantiate(alienPistol, new Vector3(transform.position.x, Random.Range(1.8f, 3.5f), transform.rotation.z), transform.rotation);
+                    Instantiate(alienPistol, new Vector3(transform.position.x, Random.Range(1.8f, 3.5f), transform.position.z), transform.rotation);
                 }
             }
             alienPistolSpawn = 0f;

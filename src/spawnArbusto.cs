@@ -20,7 +20,7 @@ public class spawnArbusto : MonoBehaviour
         {
             for(int i = 0; i<TotalSpawnPerTime;i++)
             {
-                Instantiate(arbusto,new Vector3(transform.position.x, Random.Range(0.3f,3.3f),transform.rotation.z),transform.rotation);
+                Instantiate(arbusto,new Vector3(transform.position.x, Random.Range(0.3f,3.3f),transform.position.z),transform.rotation);
             }
             
             tSpawn=0;

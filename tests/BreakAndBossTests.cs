@@ -38,6 +38,10 @@ public class BreakAndBossTests
         play.Do("wait 0.1", "gui 640 610", "wait 0.1");
         Assert.False(Play.Get<spawn2>("spawn2").nextlevel);
         Assert.True(Play.Get<spawn2>("spawn2").tempo > 0);
+        play = new Play(640, 480).Do("gui 320 210", "wait 0.1");
+        Field.Spawner.nextlevel = true;
+        play.Do("wait 0.1", "gui 320 310", "wait 0.1");
+        Assert.False(Field.Spawner.nextlevel);
     }
 
     [Fact]

@@ -163,6 +163,9 @@ public class LevelTests
         Assert.Contains("text goldtxt \"42\" size 44", screen);
         Assert.Contains("text claytxt \"3\" size 44", screen);
         Assert.Contains("text wave \"wave 0/25\" size 40", screen);
+        screen = new Play(1080, 720).Do("gui 540 370", "wait 0.1").Show();
+        Assert.Equal(10, Engine.Drawing.Count(d => d.Texture?.name == "bulletbg"));
+        Assert.Contains("text goldtxt \"0\" size 32", screen);
     }
 
     [Fact]

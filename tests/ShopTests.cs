@@ -58,6 +58,8 @@ public class ShopTests
         Assert.Equal(20, Play.Get<Text>("totalgold").fontSize);
         Assert.Equal(22, Play.Get<Text>("menutxt").fontSize);
         Assert.Equal(50, Play.Get<RectTransform>("selectItem").sizeDelta.x);
+        new Play(640, 480).Do("gui 320 250", "wait 0.1");
+        Assert.Equal(20, Play.Get<Text>("totalgold").fontSize);
     }
 
     [Fact]
