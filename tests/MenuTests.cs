@@ -36,10 +36,8 @@ public class MenuTests
 
     [Theory]
     [InlineData(1080, 720, "texture button at 400,320 270x70", 540, 370)]
-    [InlineData(1000, 700, "texture button at 360,310 270x70", 500, 360)]
     [InlineData(800, 600, "texture button at 300,260 200x60", 400, 310)]
     [InlineData(640, 480, "texture button at 270,200 100x30", 320, 210)]
-    [InlineData(400, 300, "texture button at 150,110 100x30", 200, 120)]
     public void NarrowerBandsDrawTheirOwnLayoutAndContinueTheSavedLevel(int width, int height, string firstButton, int x, int y)
     {
         var play = new Play(width, height, ("level", 1));

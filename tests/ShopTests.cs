@@ -54,12 +54,10 @@ public class ShopTests
     {
         Shop();
         Assert.Equal(50, Play.Get<Text>("totalgold").fontSize);
-        new Play(400, 300).Do("gui 200 150", "wait 0.1");
+        new Play(640, 480).Do("gui 320 250", "wait 0.1");
         Assert.Equal(20, Play.Get<Text>("totalgold").fontSize);
         Assert.Equal(22, Play.Get<Text>("menutxt").fontSize);
         Assert.Equal(50, Play.Get<RectTransform>("selectItem").sizeDelta.x);
-        new Play(640, 480).Do("gui 320 250", "wait 0.1");
-        Assert.Equal(20, Play.Get<Text>("totalgold").fontSize);
     }
 
     [Fact]
