@@ -102,49 +102,37 @@ public class bossAlien : MonoBehaviour {
 			}
 
 		}
-		Vector3 ms = transform.position;
 		// Lower on screen draws in front: the order drops from 6 below y 4.6 down to 0 at 6.5 and
 		// above.
-		if(ms.y < 4.6f){
+		if(transform.position.y < 4.6f){
 			gameObject.GetComponent<SpriteRenderer>().sortingOrder = 6;
 		}else{
-			Vector3 mso = transform.position;
-			if(mso.y >= 4.6f){
-				Vector3 mso3 = transform.position;
-				if(mso3.y < 4.85f){
+			if(transform.position.y >= 4.6f){
+				if(transform.position.y < 4.85f){
 				gameObject.GetComponent<SpriteRenderer>().sortingOrder = 5;
 				}
 			}
-			Vector3 mso1 = transform.position;
-			if(mso1.y >= 4.85f){
-				Vector3 mso4 = transform.position;
-				if(mso4.y < 5.25f){
+			if(transform.position.y >= 4.85f){
+				if(transform.position.y < 5.25f){
 				gameObject.GetComponent<SpriteRenderer>().sortingOrder = 4;
 				}
 			}
-			Vector3 mso2 = transform.position;
-			if(mso2.y >= 5.25f){
-				Vector3 mso5 = transform.position;
-				if(mso5.y < 5.75f){
+			if(transform.position.y >= 5.25f){
+				if(transform.position.y < 5.75f){
 				gameObject.GetComponent<SpriteRenderer>().sortingOrder = 3;
 				}
 			}
-			Vector3 mso6 = transform.position;
-			if(mso6.y >= 5.75f){
-				Vector3 mso7 = transform.position;
-				if(mso7.y < 6f){
+			if(transform.position.y >= 5.75f){
+				if(transform.position.y < 6f){
 				gameObject.GetComponent<SpriteRenderer>().sortingOrder = 2;
 				}
 			}
-			Vector3 mso8 = transform.position;
-			if(mso8.y >= 6f){
-				Vector3 mso9 = transform.position;
-				if(mso9.y < 6.5f){
+			if(transform.position.y >= 6f){
+				if(transform.position.y < 6.5f){
 				gameObject.GetComponent<SpriteRenderer>().sortingOrder = 1;
 				}
 			}
-			Vector3 mso10 = transform.position;
-			if(mso10.y >= 6.5f){
+			if(transform.position.y >= 6.5f){
 				gameObject.GetComponent<SpriteRenderer>().sortingOrder = 0;
 			}
 		}
