@@ -150,9 +150,9 @@ public class crawler : MonoBehaviour {
 		// left before another save.
 		if (life <= 0) {
 			
-			int g = Random.Range (15, 40);
+			int reward = Random.Range (15, 40);
 				
-			GameObject.FindWithTag ("posplayer").GetComponent<pinfo> ().gold += g;
+			GameObject.FindWithTag ("posplayer").GetComponent<pinfo> ().gold += reward;
 			PlayerPrefs.SetInt ("gold", GameObject.FindWithTag ("posplayer").GetComponent<pinfo> ().gold);
 
 			Instantiate (audio, transform.position, transform.rotation);	
@@ -292,9 +292,9 @@ public class crawler : MonoBehaviour {
 
 			// Random.Range with ints excludes the upper bound, so maxAttack itself is never
 			// rolled.
-			int d = Random.Range (player.GetComponent<player>().minAttack,player.GetComponent<player>().maxAttack);
+			int attack = Random.Range (player.GetComponent<player>().minAttack,player.GetComponent<player>().maxAttack);
 
-			life -= d;
+			life -= attack;
 
 			// Resetting firetime on every hit also delays the next shot.
 			player.GetComponent<player> ().firetime = 0;
@@ -310,9 +310,9 @@ public class crawler : MonoBehaviour {
 			player = GameObject.FindWithTag ("Player");
 
 			// Bazooka hits use the player's attack range shifted up by 20.
-			int d = Random.Range(player.GetComponent<player>().minAttack+20,player.GetComponent<player>().maxAttack+20);
+			int attack = Random.Range(player.GetComponent<player>().minAttack+20,player.GetComponent<player>().maxAttack+20);
 
-			life -= d;
+			life -= attack;
 			player.GetComponent<player> ().firetime = 0;
 
 			transform.position = new Vector2 (transform.position.x + Random.Range (0.08f, 0.17f), transform.position.y);

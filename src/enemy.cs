@@ -116,8 +116,8 @@ public class enemy : MonoBehaviour {
         // leaves out the max, so the reward is 1 to 5 gold, and the new total is written to
         // PlayerPrefs right away so it is kept.
         if (life <= 0){            
-            int i = Random.Range (1, 6);
-            GameObject.FindWithTag ("posplayer").GetComponent<pinfo> ().gold += i;           
+            int reward = Random.Range (1, 6);
+            GameObject.FindWithTag ("posplayer").GetComponent<pinfo> ().gold += reward;           
             PlayerPrefs.SetInt ("gold", GameObject.FindWithTag ("posplayer").GetComponent<pinfo> ().gold);            
             Instantiate (audio, transform.position, transform.rotation);
             Destroy(gameObject);
@@ -287,8 +287,8 @@ public class enemy : MonoBehaviour {
             player = GameObject.FindWithTag("Player");
             // The int Random.Range leaves out maxAttack, so the damage is minAttack up to
             // maxAttack-1. With min 5 and max 10, a hit takes 5 to 9.
-            int minimo = Random.Range(player.GetComponent<player>().minAttack, player.GetComponent<player>().maxAttack);
-            life -= minimo;
+            int attack = Random.Range(player.GetComponent<player>().minAttack, player.GetComponent<player>().maxAttack);
+            life -= attack;
             // Each hit also sets the player's fire cooldown back to zero.
             player.GetComponent<player>().firetime = 0;            
             // Every hit knocks the enemy 0.08 to 0.17 units to the right, away from the player on
@@ -299,8 +299,8 @@ public class enemy : MonoBehaviour {
         {
             player = GameObject.FindWithTag("Player");
             // Bazooka rounds use the same roll moved up by 20 damage.
-            int minimo = Random.Range(player.GetComponent<player>().minAttack+20, player.GetComponent<player>().maxAttack+20);
-            life -= minimo;
+            int attack = Random.Range(player.GetComponent<player>().minAttack+20, player.GetComponent<player>().maxAttack+20);
+            life -= attack;
             player.GetComponent<player>().firetime = 0;
             transform.position = new Vector2(transform.position.x + Random.Range(0.08f, 0.17f), transform.position.y);
         }

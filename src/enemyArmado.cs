@@ -154,8 +154,8 @@ public class enemyArmado : MonoBehaviour
         if (life <= 0)
         {
             // The integer Random.Range excludes the max, so the reward is 10 to 19 gold.
-            int a = UnityEngine.Random.Range(10, 20);
-            GameObject.FindWithTag("posplayer").GetComponent<pinfo>().gold += a;
+            int reward = UnityEngine.Random.Range(10, 20);
+            GameObject.FindWithTag("posplayer").GetComponent<pinfo>().gold += reward;
             // The new gold total is saved at once, so the reward survives a restart.
             PlayerPrefs.SetInt("gold", GameObject.FindWithTag("posplayer").GetComponent<pinfo>().gold);
             Instantiate(audio, this.transform.position, this.transform.rotation);
@@ -363,8 +363,8 @@ public class enemyArmado : MonoBehaviour
         {
             // Damage is an integer from minAttack up to maxAttack minus one, because the integer
             // max is excluded.
-            int a = UnityEngine.Random.Range(player.GetComponent<player>().minAttack, player.GetComponent<player>().maxAttack);
-            life -= a;
+            int attack = UnityEngine.Random.Range(player.GetComponent<player>().minAttack, player.GetComponent<player>().maxAttack);
+            life -= attack;
 
             // Any hit also restarts the player's fire cooldown.
             player.GetComponent<player>().firetime = 0;
@@ -378,8 +378,8 @@ public class enemyArmado : MonoBehaviour
         {
             player = GameObject.FindWithTag("Player");
             // Bazooka rounds add 20 to both damage bounds.
-            int a = UnityEngine.Random.Range(player.GetComponent<player>().minAttack + 20, player.GetComponent<player>().maxAttack + 20);
-            life -= a;
+            int attack = UnityEngine.Random.Range(player.GetComponent<player>().minAttack + 20, player.GetComponent<player>().maxAttack + 20);
+            life -= attack;
             player.GetComponent<player>().firetime = 0;
 
             transform.position = new Vector2(transform.position.x + UnityEngine.Random.Range(0.08f, 0.17f), transform.position.y);

@@ -148,9 +148,9 @@ public class enemyfly : MonoBehaviour {
 
 			// The int overload excludes the max, so a kill gives 5 to 19 gold. The total is saved
 			// at once.
-			int num = Random.Range (5,20);
+			int reward = Random.Range (5,20);
 
-			GameObject.FindWithTag ("posplayer").GetComponent<pinfo> ().gold += num;
+			GameObject.FindWithTag ("posplayer").GetComponent<pinfo> ().gold += reward;
 
 			PlayerPrefs.SetInt ("gold", GameObject.FindWithTag ("posplayer").GetComponent<pinfo> ().gold);
 
@@ -356,12 +356,12 @@ public class enemyfly : MonoBehaviour {
 
 		if (coll.gameObject.tag == "bala") {
 			
-				// The float roll is truncated to int, e.g. 12.9 deals 12. A hit also resets the
-				// player's firetime and nudges the enemy 0.08 to 0.17 units right.
-				int vida = (int)Random.Range (this.player.GetComponent<player> ().minAttack, this.player.GetComponent<player> ().maxAttack);
+				// The int roll leaves out maxAttack. A hit also resets the player's firetime and
+				// nudges the enemy 0.08 to 0.17 units right.
+				int attack = Random.Range (this.player.GetComponent<player> ().minAttack, this.player.GetComponent<player> ().maxAttack);
 
 
-				life -= vida;
+				life -= attack;
 
 				player.GetComponent<player> ().firetime = 0;
 
@@ -376,10 +376,10 @@ public class enemyfly : MonoBehaviour {
 			this.player = GameObject.FindWithTag ("Player");
 
 			// A bazooka hit adds 20 to both damage bounds.
-			int vida = (int)Random.Range (this.player.GetComponent<player> ().minAttack+20, this.player.GetComponent<player> ().maxAttack+20);
+			int attack = Random.Range (this.player.GetComponent<player> ().minAttack+20, this.player.GetComponent<player> ().maxAttack+20);
 
 
-			life -= vida;
+			life -= attack;
 
 			player.GetComponent<player> ().firetime = 0;
 

@@ -179,8 +179,8 @@ public class player : MonoBehaviour {
 		}
 		if(coll.gameObject.tag == "bossball")
 		{
-			var dmb = Random.Range(20,40);
-			GameObject.FindWithTag("posplayer").GetComponent<pinfo>().life -= dmb;
+			var dmg = Random.Range(20,40);
+			GameObject.FindWithTag("posplayer").GetComponent<pinfo>().life -= dmg;
 		}
 	}
 }
