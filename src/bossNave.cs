@@ -68,7 +68,7 @@ public class bossNave : MonoBehaviour
     /// <summary>
     /// Ensures each attack cycle spawns only one wave during the 6 to 7 second window.
     /// </summary>
-    private bool sppawn = false;
+    private bool spawned = false;
     void Update()
     {
         // These lookups run every frame. If no object is tagged Player, the playerpos read below
@@ -80,14 +80,14 @@ public class bossNave : MonoBehaviour
         mypos = transform.position;
 
         // The bars follow the ship in screen space, 120 pixels above its projected position.
-        Vector3 hppp = Camera.main.WorldToScreenPoint(transform.position);
+        Vector3 pos = Camera.main.WorldToScreenPoint(transform.position);
 
         // Fill runs from 1 at full health down to 0. For example, life 2500 of 10000 gives a
         // quarter bar.
         hp.fillAmount = life / lifemax;
         
-        hp.transform.position = new Vector2(hppp.x, hppp.y + 120);
-        hpbar.transform.position = new Vector2(hppp.x, hppp.y + 120);
+        hp.transform.position = new Vector2(pos.x, pos.y + 120);
+        hpbar.transform.position = new Vector2(pos.x, pos.y + 120);
 
         posplayer = player.GetComponent<player>().playerpos;
 
@@ -125,7 +125,7 @@ public class bossNave : MonoBehaviour
                 // the window where hits deal bonus damage.
                 if (tempoatk >= 6 && tempoatk < 7)
                 {
-                    if (sppawn == false)
+                    if (spawned == false)
                     {
                         // Each alien lands within 2 units of the spawner on x, at the spawner's
                         // own y and z.
@@ -133,7 +133,7 @@ public class bossNave : MonoBehaviour
                         Instantiate(alienAP, new Vector3(Random.Range(spawner.position.x - 2f, spawner.position.x + 2), spawner.position.y, spawner.position.z), transform.rotation);
                         Instantiate(alienfly, new Vector3(Random.Range(spawner.position.x - 2f, spawner.position.x + 2), spawner.position.y, spawner.position.z), transform.rotation);
 
-                        sppawn = true;
+                        spawned = true;
                     }
                     luz.transform.localScale = new Vector2(luz.transform.localScale.x - 1f * Time.deltaTime, 1);
                 }
@@ -147,7 +147,7 @@ public class bossNave : MonoBehaviour
                     // Both the clock and the spawn flag must reset together, or the next cycle
                     // would skip its wave.
                     tempoatk = 0;
-                    sppawn = false;
+                    spawned = false;
                 }
 
             }else if(mode == 2)

@@ -13,17 +13,17 @@ public class testeplayer : MonoBehaviour {
 		if (Input.GetKeyDown("1")) {
 			// Assumes exactly one object tagged "Player" exists; if none is found, the Destroy
 			// line throws.
-			GameObject auxE = GameObject.FindWithTag ("Player");
-			Destroy(auxE.gameObject);
+			GameObject playerOld = GameObject.FindWithTag ("Player");
+			Destroy(playerOld.gameObject);
 			Instantiate (pespingarda, transform.position, transform.rotation);
 			
 		}if (Input.GetKeyDown("2")) {
-			GameObject auxE2 = GameObject.FindWithTag ("Player");
-			Destroy(auxE2.gameObject);
+			GameObject playerOld = GameObject.FindWithTag ("Player");
+			Destroy(playerOld.gameObject);
 			Instantiate (ppistol, transform.position, transform.rotation);
 		}if (Input.GetKeyDown("3")) {
-			GameObject auxE3 = GameObject.FindWithTag ("Player");
-			Destroy(auxE3.gameObject);
+			GameObject playerOld = GameObject.FindWithTag ("Player");
+			Destroy(playerOld.gameObject);
 			Instantiate (pshotugun, transform.position, transform.rotation);
 		}
 	}
