@@ -62,7 +62,7 @@ public class clickItem : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Keeps the selection marker over this item's on-screen position converted to world space.
-		Vector2 obj = (Vector2) this.cam.ScreenToWorldPoint(this.item.transform.position);
+		Vector2 obj = this.cam.ScreenToWorldPoint(this.item.transform.position);
 		this.selectItem.transform.position = new Vector2(obj.x,obj.y);
 	}
 	

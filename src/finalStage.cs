@@ -251,7 +251,7 @@ public class finalStage : MonoBehaviour, IRewardedVideoAdListener {
 				GUI.color = new Color (0.5f, 0.5f, 0.5f, 1f);
 
 				if (Event.current.type == EventType.MouseUp) {
-					//Chamar a fun??o desejada abaixo
+					//Chamar a função desejada abaixo
 					ShowRewarded ();
 			
 				}
@@ -260,7 +260,7 @@ public class finalStage : MonoBehaviour, IRewardedVideoAdListener {
 			GUI.DrawTexture (r1, button);
 
 			GUI.color = new Color (1, 1, 1, 1f);
-			GUI.Label (new Rect ((Screen.width / 2) - (lwdt), (Screen.height / 2) - (lh), llx, lly), string.Empty + btnFreeCoin, style);
+			GUI.Label (new Rect ((Screen.width / 2) - (lwdt), (Screen.height / 2) - (lh), llx, lly), btnFreeCoin, style);
 
 
 
@@ -302,7 +302,7 @@ public class finalStage : MonoBehaviour, IRewardedVideoAdListener {
 			GUI.Label (new Rect ((Screen.width / 2) - (lwnx), (Screen.height / 2) + (lhnx), lnlx, lnly), "Next Wave", style);
 
 			GUI.Label (new Rect ((Screen.width / 2) - (145) + (tw), (Screen.height / 2) - (40) + (th), 100 - tlx, 100 - tlx), "Total Gold:", style);
-			GUI.Label (new Rect ((Screen.width / 2) - (15) + (ltw), (Screen.height / 2) + (40) - (lth), 100 - tlx, 100 - tlx), string.Empty + pinfoplayer.GetComponent<pinfo>().gold, style);
+			GUI.Label (new Rect ((Screen.width / 2) - (15) + (ltw), (Screen.height / 2) + (40) - (lth), 100 - tlx, 100 - tlx), pinfoplayer.GetComponent<pinfo>().gold.ToString(), style);
 
 			// Gold is reloaded from PlayerPrefs after the label is drawn, so the label shows the
 			// previous load. Kills save gold at once, so both match.
