@@ -106,8 +106,8 @@ public class menu : MonoBehaviour
 				GUI.Label(new Rect(Screen.width/2 - 130,Screen.height/2 - 175,100,100),"new game",styleM);
 			}
 			
-			// Restores the size that line 64 may have shrunk, so the "shop" and "close" labels
-			// keep the full font.
+			// Restores the size that the "continue" label may have shrunk, so the "shop" and
+			// "close" labels keep the full font.
 			styleM.fontSize = 100;
 			GUI.color = new Color(1f,1f,1f,1f);
 			Rect boxs = new Rect(Screen.width/2 - 140,Screen.height/2 + 80, 300, 100);
